@@ -1,0 +1,60 @@
+using Fireplus_DATA_Editer_GROMJC75_PRO;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class TableFormTests
+{
+	private static TableForm OpenMap(int dataType)
+	{
+		Form1 form1 = Fireplus_DATA_Editer_GROMJC75_PRO.My.MyProject.Forms.Form1;
+		form1.Show();
+		((ToolStripMenuItem)form1.MenuStrip1.Items[dataType]).PerformClick();
+		return (TableForm)form1.OwnedForms.Last();
+	}
+
+	[Fact]
+	public void MenuOpensMapWithHeaders()
+	{
+		TableForm form = OpenMap(2);
+		DataGridViewUserControl dgv = form.DataGridViewUserControl1;
+		Assert.Equal(Appsetting.MAPFORM_TITLE[2], form.Text);
+		Assert.Equal(new[] { "0", "500", "10000" }, new[] { dgv.Columns[0].HeaderText, dgv.Columns[1].HeaderText, dgv.Columns[20].HeaderText });
+		Assert.Equal(21, dgv.RowCount);
+		Assert.IsType<TableForm.myDataGridViewRowHeaderCell>(dgv.Rows[0].HeaderCell);
+		Assert.Equal("100%", dgv.Rows[0].HeaderCell.Value);
+		Assert.Equal("0%", dgv.Rows[20].HeaderCell.Value);
+		Assert.Equal(0m, dgv[5, 5].Value);
+		form.Close();
+	}
+
+	[Fact]
+	public void ExportWritesTableLines()
+	{
+		TableForm form = OpenMap(0);
+		form.DataGridViewUserControl1[3, 4].Value = 12.5m;
+		string path = Path.GetTempFileName();
+		Fireplus_DATA_Editer_GROMJC75_PRO.My.MyProject.Forms.Form1.exportCsv(form, path);
+		string[] lines = File.ReadAllLines(path);
+		Assert.Equal(22, lines.Length);
+		Assert.StartsWith(",0,500,1000,", lines[0]);
+		Assert.EndsWith(",9500,10000", lines[0]);
+		Assert.Equal("80%,0,0,0,12.5" + string.Concat(Enumerable.Repeat(",0", 17)), lines[5]);
+		Assert.StartsWith("0%,0,", lines[21]);
+		form.Close();
+	}
+
+	[Fact]
+	public void IgtocolorRunsFromBlueToRed()
+	{
+		Assert.Equal(Color.FromArgb(128, 128, 255), Appsetting.igtocolor(ModelSetting.COLOR_MIN[0], 0.5f, 0));
+		Assert.Equal(Color.FromArgb(255, 128, 128), Appsetting.igtocolor(ModelSetting.COLOR_MAX[0], 0.5f, 0));
+		Assert.Equal(Color.FromArgb(255, 0, 0), Appsetting.igtocolor(ModelSetting.COLOR_MAX[2] + 10, 1f, 2));
+		Assert.Equal(Color.FromArgb(0, 0, 255), Appsetting.igtocolor(ModelSetting.COLOR_MIN[2] - 10, 1f, 2));
+		Assert.Equal(Color.FromArgb(0, 255, 0), Appsetting.igtocolor(30, 1f, 2));
+	}
+}
