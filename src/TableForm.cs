@@ -8,6 +8,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 		internal DataGridViewUserControl DataGridViewUserControl1;
 		internal MenuStrip MenuStrip1;
 		internal ToolStripMenuItem ExportCSVToolStripMenuItem;
+		internal ToolStripMenuItem PrintToolStripMenuItem;
+		internal System.Drawing.Printing.PrintDocument pd;
 		private int dataType;
 		internal string filename = "";
 		private string comment = "";
@@ -37,14 +39,57 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 			}
 		}
 
+		private void PrintToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			PrintPreviewDialog ppd = new PrintPreviewDialog();
+			ppd.Document = pd;
+			ppd.ClientSize = new Size(600, 800);
+			//Monoのプレビューの印刷ボタンは印刷しないため
+			foreach (Control c in ppd.Controls)
+			{
+				if (c is ToolBar)
+				{
+					((ToolBar)c).ButtonClick += new ToolBarButtonClickEventHandler(PrintButton_Click);
+				}
+			}
+			ppd.ShowDialog(this);
+		}
+
+		private void PrintButton_Click(object sender, ToolBarButtonClickEventArgs e)
+		{
+			if (e.Button == ((ToolBar)sender).Buttons[0])
+			{
+				//Monoの印刷は文字位置がずれるため画像にして印刷
+				System.Drawing.Printing.PrintDocument imagePd = new System.Drawing.Printing.PrintDocument();
+				imagePd.DefaultPageSettings = pd.DefaultPageSettings;
+				imagePd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(imagePd_PrintPage);
+				imagePd.Print();
+			}
+		}
+
+		private void imagePd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+		{
+			Bitmap bmp = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
+			Graphics g = Graphics.FromImage(bmp);
+			g.Clear(Color.White);
+			g.ScaleTransform(3f, 3f);
+			pd_PrintPage(sender, new System.Drawing.Printing.PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings));
+			e.Graphics.DrawImage(bmp, e.PageBounds);
+		}
+
 		private void InitializeComponent()
 		{
 			DataGridViewUserControl1 = new DataGridViewUserControl();
 			MenuStrip1 = new MenuStrip();
 			ExportCSVToolStripMenuItem = new ToolStripMenuItem();
-			MenuStrip1.Items.AddRange(new ToolStripItem[] { ExportCSVToolStripMenuItem });
+			PrintToolStripMenuItem = new ToolStripMenuItem();
+			pd = new System.Drawing.Printing.PrintDocument();
+			MenuStrip1.Items.AddRange(new ToolStripItem[] { ExportCSVToolStripMenuItem, PrintToolStripMenuItem });
 			ExportCSVToolStripMenuItem.Text = "Export CSV...";
 			ExportCSVToolStripMenuItem.Click += new System.EventHandler(ExportCSVToolStripMenuItem_Click);
+			PrintToolStripMenuItem.Text = "Print...";
+			PrintToolStripMenuItem.Click += new System.EventHandler(PrintToolStripMenuItem_Click);
+			pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(pd_PrintPage);
 			DataGridViewUserControl1.Dock = DockStyle.Fill;
 			DataGridViewUserControl1.AllowUserToAddRows = false;
 			DataGridViewUserControl1.AllowUserToDeleteRows = false;

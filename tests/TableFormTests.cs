@@ -1,5 +1,7 @@
 using Fireplus_DATA_Editer_GROMJC75_PRO;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,5 +58,44 @@ public class TableFormTests
 		Assert.Equal(Color.FromArgb(255, 0, 0), Appsetting.igtocolor(ModelSetting.COLOR_MAX[2] + 10, 1f, 2));
 		Assert.Equal(Color.FromArgb(0, 0, 255), Appsetting.igtocolor(ModelSetting.COLOR_MIN[2] - 10, 1f, 2));
 		Assert.Equal(Color.FromArgb(0, 255, 0), Appsetting.igtocolor(30, 1f, 2));
+	}
+
+	private static HashSet<int> PrintedColours(TableForm form)
+	{
+		PreviewPrintController controller = new PreviewPrintController();
+		form.pd.PrintController = controller;
+		form.pd.Print();
+		Bitmap page = (Bitmap)controller.GetPreviewPageInfo()[0].Image;
+		HashSet<int> colours = new HashSet<int>();
+		for (int x = 0; x < page.Width; x++)
+		{
+			for (int y = 0; y < page.Height; y++)
+			{
+				colours.Add(page.GetPixel(x, y).ToArgb());
+			}
+		}
+		return colours;
+	}
+
+	[Fact]
+	public void PrintPageFillsCellsAndKeepsToSelection()
+	{
+		TableForm form = OpenMap(0);
+		DataGridViewUserControl dgv = form.DataGridViewUserControl1;
+		dgv[3, 4].Value = 4000m;
+		dgv[10, 15].Value = -7500m;
+		int red = Appsetting.igtocolor(4000m, Appsetting.graphColor_saturation, 0).ToArgb();
+		int blue = Appsetting.igtocolor(-7500m, Appsetting.graphColor_saturation, 0).ToArgb();
+		HashSet<int> colours = PrintedColours(form);
+		Assert.Contains(red, colours);
+		Assert.Contains(blue, colours);
+
+		dgv.ClearSelection();
+		dgv[2, 3].Selected = true;
+		dgv[4, 5].Selected = true;
+		colours = PrintedColours(form);
+		Assert.Contains(red, colours);
+		Assert.DoesNotContain(blue, colours);
+		form.Close();
 	}
 }
