@@ -10,6 +10,6 @@ if [ -n "$need" ]; then
 	apt-get update -q
 	DEBIAN_FRONTEND=noninteractive apt-get install -y -q $need
 fi
-pgrep -x cupsd >/dev/null || cupsd
+lpstat -r | grep -q "is running" || cupsd
 lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
 lpadmin -d PDF
