@@ -31,6 +31,31 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 			new TableForm(Conversions.ToInteger(((ToolStripMenuItem)sender).Tag)).Show(this);
 		}
 
+		public void importCsvFromfile(TableForm form)
+		{
+			OpenFileDialog ofd = new OpenFileDialog();
+			ofd.Filter = "CSV (*.csv)|*.csv";
+			if (ofd.ShowDialog(form) == DialogResult.OK)
+			{
+				importCsv(form, ofd.FileName);
+			}
+		}
+
+		public void importCsv(TableForm form, string path)
+		{
+			DataGridViewUserControl dgv = form.DataGridViewUserControl1;
+			string[] lines = File.ReadAllLines(path);
+			for (int row = 0; row < dgv.RowCount; row++)
+			{
+				string[] values = lines[row + 1].Split(',');
+				for (int col = 0; col < dgv.ColumnCount; col++)
+				{
+					dgv[col, row].Value = Conversions.ToDecimal(values[col + 1]);
+				}
+			}
+			form.filename = Path.GetFileName(path);
+		}
+
 		public void exportCsvAsfile(TableForm form)
 		{
 			SaveFileDialog sfd = new SaveFileDialog();

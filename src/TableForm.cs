@@ -7,12 +7,18 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 	{
 		internal DataGridViewUserControl DataGridViewUserControl1;
 		internal MenuStrip MenuStrip1;
+		internal ToolStripMenuItem ImportCSVToolStripMenuItem;
 		internal ToolStripMenuItem ExportCSVToolStripMenuItem;
 		internal ToolStripMenuItem PrintToolStripMenuItem;
 		internal System.Drawing.Printing.PrintDocument pd;
+		internal TextBox CommentTextBox;
 		private int dataType;
 		internal string filename = "";
-		private string comment = "";
+
+		private string comment
+		{
+			get { return CommentTextBox.Text; }
+		}
 
 		public TableForm(int dataType)
 		{
@@ -37,6 +43,11 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 					cell.Value = 0m;
 				}
 			}
+		}
+
+		private void ImportCSVToolStripMenuItem_Click(object sender, System.EventArgs e)
+		{
+			My.MyProject.Forms.Form1.importCsvFromfile(this);
 		}
 
 		private void PrintToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -81,10 +92,14 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 		{
 			DataGridViewUserControl1 = new DataGridViewUserControl();
 			MenuStrip1 = new MenuStrip();
+			ImportCSVToolStripMenuItem = new ToolStripMenuItem();
 			ExportCSVToolStripMenuItem = new ToolStripMenuItem();
 			PrintToolStripMenuItem = new ToolStripMenuItem();
 			pd = new System.Drawing.Printing.PrintDocument();
-			MenuStrip1.Items.AddRange(new ToolStripItem[] { ExportCSVToolStripMenuItem, PrintToolStripMenuItem });
+			CommentTextBox = new TextBox();
+			MenuStrip1.Items.AddRange(new ToolStripItem[] { ImportCSVToolStripMenuItem, ExportCSVToolStripMenuItem, PrintToolStripMenuItem });
+			ImportCSVToolStripMenuItem.Text = "Import CSV...";
+			ImportCSVToolStripMenuItem.Click += new System.EventHandler(ImportCSVToolStripMenuItem_Click);
 			ExportCSVToolStripMenuItem.Text = "Export CSV...";
 			ExportCSVToolStripMenuItem.Click += new System.EventHandler(ExportCSVToolStripMenuItem_Click);
 			PrintToolStripMenuItem.Text = "Print...";
@@ -94,8 +109,12 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 			DataGridViewUserControl1.AllowUserToAddRows = false;
 			DataGridViewUserControl1.AllowUserToDeleteRows = false;
 			DataGridViewUserControl1.RowHeadersWidth = 60;
-			ClientSize = new Size(1160, 600);
+			CommentTextBox.Multiline = true;
+			CommentTextBox.Dock = DockStyle.Bottom;
+			CommentTextBox.Height = 80;
+			ClientSize = new Size(1160, 610);
 			Controls.Add(DataGridViewUserControl1);
+			Controls.Add(CommentTextBox);
 			Controls.Add(MenuStrip1);
 			MainMenuStrip = MenuStrip1;
 			Text = Appsetting.MAPFORM_TITLE[dataType];

@@ -60,6 +60,30 @@ public class TableFormTests
 		Assert.Equal(Color.FromArgb(0, 255, 0), Appsetting.igtocolor(30, 1f, 2));
 	}
 
+	[Fact]
+	public void ImportReadsWhatExportWrote()
+	{
+		Form1 form1 = Fireplus_DATA_Editer_GROMJC75_PRO.My.MyProject.Forms.Form1;
+		TableForm form = OpenMap(1);
+		form.DataGridViewUserControl1[7, 2].Value = 2345.6m;
+		form.DataGridViewUserControl1[0, 20].Value = -12m;
+		string path = Path.GetTempFileName();
+		form1.exportCsv(form, path);
+		TableForm imported = OpenMap(1);
+		form1.importCsv(imported, path);
+		for (int row = 0; row <= 20; row++)
+		{
+			for (int col = 0; col <= 20; col++)
+			{
+				Assert.Equal(form.DataGridViewUserControl1[col, row].Value, imported.DataGridViewUserControl1[col, row].Value);
+			}
+		}
+		Assert.Equal(2345.6m, imported.DataGridViewUserControl1[7, 2].Value);
+		Assert.Equal(Path.GetFileName(path), imported.filename);
+		form.Close();
+		imported.Close();
+	}
+
 	private static HashSet<int> PrintedColours(TableForm form)
 	{
 		PreviewPrintController controller = new PreviewPrintController();
