@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace Fireplus_DATA_Editer_GROMJC75_PRO
@@ -10,7 +12,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 		internal ToolStripMenuItem ImportCSVToolStripMenuItem;
 		internal ToolStripMenuItem ExportCSVToolStripMenuItem;
 		internal ToolStripMenuItem PrintToolStripMenuItem;
-		internal System.Drawing.Printing.PrintDocument pd;
+		internal PrintDocument pd;
 		internal TextBox CommentTextBox;
 		private int dataType;
 		internal string filename = "";
@@ -45,12 +47,12 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 			}
 		}
 
-		private void ImportCSVToolStripMenuItem_Click(object sender, System.EventArgs e)
+		private void ImportCSVToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			My.MyProject.Forms.Form1.importCsvFromfile(this);
 		}
 
-		private void PrintToolStripMenuItem_Click(object sender, System.EventArgs e)
+		private void PrintToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			PrintPreviewDialog ppd = new PrintPreviewDialog();
 			ppd.Document = pd;
@@ -71,20 +73,20 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 			if (e.Button == ((ToolBar)sender).Buttons[0])
 			{
 				//Monoの印刷は文字位置がずれるため画像にして印刷
-				System.Drawing.Printing.PrintDocument imagePd = new System.Drawing.Printing.PrintDocument();
+				PrintDocument imagePd = new PrintDocument();
 				imagePd.DefaultPageSettings = pd.DefaultPageSettings;
-				imagePd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(imagePd_PrintPage);
+				imagePd.PrintPage += new PrintPageEventHandler(imagePd_PrintPage);
 				imagePd.Print();
 			}
 		}
 
-		private void imagePd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+		private void imagePd_PrintPage(object sender, PrintPageEventArgs e)
 		{
 			Bitmap bmp = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
 			Graphics g = Graphics.FromImage(bmp);
 			g.Clear(Color.White);
 			g.ScaleTransform(3f, 3f);
-			pd_PrintPage(sender, new System.Drawing.Printing.PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings));
+			pd_PrintPage(sender, new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings));
 			e.Graphics.DrawImage(bmp, e.PageBounds);
 		}
 
@@ -95,16 +97,16 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 			ImportCSVToolStripMenuItem = new ToolStripMenuItem();
 			ExportCSVToolStripMenuItem = new ToolStripMenuItem();
 			PrintToolStripMenuItem = new ToolStripMenuItem();
-			pd = new System.Drawing.Printing.PrintDocument();
+			pd = new PrintDocument();
 			CommentTextBox = new TextBox();
 			MenuStrip1.Items.AddRange(new ToolStripItem[] { ImportCSVToolStripMenuItem, ExportCSVToolStripMenuItem, PrintToolStripMenuItem });
 			ImportCSVToolStripMenuItem.Text = "Import CSV...";
-			ImportCSVToolStripMenuItem.Click += new System.EventHandler(ImportCSVToolStripMenuItem_Click);
+			ImportCSVToolStripMenuItem.Click += new EventHandler(ImportCSVToolStripMenuItem_Click);
 			ExportCSVToolStripMenuItem.Text = "Export CSV...";
-			ExportCSVToolStripMenuItem.Click += new System.EventHandler(ExportCSVToolStripMenuItem_Click);
+			ExportCSVToolStripMenuItem.Click += new EventHandler(ExportCSVToolStripMenuItem_Click);
 			PrintToolStripMenuItem.Text = "Print...";
-			PrintToolStripMenuItem.Click += new System.EventHandler(PrintToolStripMenuItem_Click);
-			pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(pd_PrintPage);
+			PrintToolStripMenuItem.Click += new EventHandler(PrintToolStripMenuItem_Click);
+			pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
 			DataGridViewUserControl1.Dock = DockStyle.Fill;
 			DataGridViewUserControl1.AllowUserToAddRows = false;
 			DataGridViewUserControl1.AllowUserToDeleteRows = false;
