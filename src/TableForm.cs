@@ -82,12 +82,16 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 
 		private void imagePd_PrintPage(object sender, PrintPageEventArgs e)
 		{
-			Bitmap bmp = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3);
-			Graphics g = Graphics.FromImage(bmp);
-			g.Clear(Color.White);
-			g.ScaleTransform(3f, 3f);
-			pd_PrintPage(sender, new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings));
-			e.Graphics.DrawImage(bmp, e.PageBounds);
+			using (Bitmap bmp = new Bitmap(e.PageBounds.Width * 3, e.PageBounds.Height * 3))
+			{
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.Clear(Color.White);
+					g.ScaleTransform(3f, 3f);
+					pd_PrintPage(sender, new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings));
+				}
+				e.Graphics.DrawImage(bmp, e.PageBounds);
+			}
 		}
 
 		private void InitializeComponent()
