@@ -80,6 +80,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 
 			do
 			{
+				griddraw_font.Dispose();
 				griddraw_font = new Font("Calibri", font_size);
 				grdBaseSize = e.Graphics.MeasureString("00000", griddraw_font);
 				grdCellWidth = grdBaseSize.Width;
@@ -143,6 +144,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				//背景色塗潰
 				e.Graphics.FillPolygon(cellBackBrush, gPoint);
 				e.Graphics.DrawPolygon(gridPen, gPoint);
+				gridPen.Dispose();
+				cellBackBrush.Dispose();
 				string rpmString = (col * Appsetting.SPDRESOLUTION[dataType]).ToString().PadLeft(6);
 				grdBaseSize = e.Graphics.MeasureString(rpmString, griddraw_font);
 				float rpmWidth = grdBaseSize.Width;
@@ -173,6 +176,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				//背景色塗潰
 				e.Graphics.FillPolygon(headerBackBrush, gPoint);
 				e.Graphics.DrawPolygon(gridPen, gPoint);
+				headerBackBrush.Dispose();
 
 				//TPS範囲出力
 				string tpsString = ((20 - row) * 5).ToString().PadLeft(3) + "%";
@@ -202,6 +206,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 					//背景色塗潰
 					e.Graphics.FillPolygon(cellBackBrush, cellBound);
 					e.Graphics.DrawPolygon(gridPen, cellBound);
+					cellBackBrush.Dispose();
 
 					//cell出力
 					string triggerString = Conversions.ToString(Conversion.Int(Conversions.ToDecimal(dgv[col, row].Value) * 10) / 10);
@@ -216,6 +221,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 					mapLeft = mapRight;
 					mapRight += grdColumnHeaderWidth;
 				}
+				gridPen.Dispose();
 				top += height;
 			}
 
@@ -226,6 +232,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 
 			e.Graphics.DrawRectangle(Pens.Black, rect);
 			e.Graphics.DrawString(comment, title_font, Brushes.Black, rect);
+			title_font.Dispose();
+			griddraw_font.Dispose();
 
 			//次のページは印刷しない
 			e.HasMorePages = false;

@@ -45,12 +45,15 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 		{
 			DataGridViewUserControl dgv = form.DataGridViewUserControl1;
 			string[] lines = File.ReadAllLines(path);
-			for (int row = 0; row < dgv.RowCount; row++)
+			for (int row = 0; row < dgv.RowCount && row + 1 < lines.Length; row++)
 			{
 				string[] values = lines[row + 1].Split(',');
-				for (int col = 0; col < dgv.ColumnCount; col++)
+				for (int col = 0; col < dgv.ColumnCount && col + 1 < values.Length; col++)
 				{
-					dgv[col, row].Value = Conversions.ToDecimal(values[col + 1]);
+					if (values[col + 1] != "")
+					{
+						dgv[col, row].Value = Conversions.ToDecimal(values[col + 1]);
+					}
 				}
 			}
 			form.filename = Path.GetFileName(path);

@@ -54,6 +54,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 
 		private void PrintToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			//Monoのプレビューは前回のPrintControllerを使い回すため
+			pd.PrintController = null;
 			PrintPreviewDialog ppd = new PrintPreviewDialog();
 			ppd.Document = pd;
 			ppd.ClientSize = new Size(600, 800);
@@ -66,6 +68,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				}
 			}
 			ppd.ShowDialog(this);
+			ppd.Dispose();
 		}
 
 		private void PrintButton_Click(object sender, ToolBarButtonClickEventArgs e)

@@ -89,7 +89,11 @@ public class TableFormTests
 		PreviewPrintController controller = new PreviewPrintController();
 		form.pd.PrintController = controller;
 		form.pd.Print();
-		Bitmap page = (Bitmap)controller.GetPreviewPageInfo()[0].Image;
+		return Colours((Bitmap)controller.GetPreviewPageInfo()[0].Image);
+	}
+
+	private static HashSet<int> Colours(Bitmap page)
+	{
 		HashSet<int> colours = new HashSet<int>();
 		for (int x = 0; x < page.Width; x++)
 		{
@@ -120,6 +124,24 @@ public class TableFormTests
 		colours = PrintedColours(form);
 		Assert.Contains(red, colours);
 		Assert.DoesNotContain(blue, colours);
+
+		for (int i = 0; i < 2; i++)
+		{
+			colours = null;
+			Timer timer = new Timer();
+			timer.Tick += (sender, e) =>
+			{
+				timer.Stop();
+				PrintPreviewDialog ppd = Application.OpenForms.OfType<PrintPreviewDialog>().First();
+				Bitmap shown = new Bitmap(ppd.PrintPreviewControl.Width, ppd.PrintPreviewControl.Height);
+				ppd.PrintPreviewControl.DrawToBitmap(shown, new Rectangle(Point.Empty, shown.Size));
+				colours = Colours(shown);
+				ppd.Close();
+			};
+			timer.Start();
+			form.PrintToolStripMenuItem.PerformClick();
+			Assert.Contains(red, colours);
+		}
 		form.Close();
 	}
 }
