@@ -111,10 +111,10 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 
 			e.Graphics.DrawString(Appsetting.MAPFORM_TITLE[dataType] + ":" + filename, title_font, Brushes.Black, left, top);
 			DateTime dt = DateTime.Now;
-			string MAX_RPM_STRING = dt.ToString("yyyy/MM/dd HH:mm");
-			grdBaseSize = e.Graphics.MeasureString(MAX_RPM_STRING, title_font);
-			float MAX_RPM_WIDTH = grdBaseSize.Width;
-			e.Graphics.DrawString(MAX_RPM_STRING, title_font, Brushes.Black, left + e.MarginBounds.Width - MAX_RPM_WIDTH, top);
+			string dateString = dt.ToString("yyyy/MM/dd HH:mm");
+			grdBaseSize = e.Graphics.MeasureString(dateString, title_font);
+			float dateWidth = grdBaseSize.Width;
+			e.Graphics.DrawString(dateString, title_font, Brushes.Black, left + e.MarginBounds.Width - dateWidth, top);
 			top += 40;
 
 			//cell左位置
@@ -209,14 +209,14 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 					cellBackBrush.Dispose();
 
 					//cell出力
-					string triggerString = Conversions.ToString(Conversion.Int(Conversions.ToDecimal(dgv[col, row].Value) * 10) / 10);
-					grdBaseSize = e.Graphics.MeasureString(triggerString, griddraw_font);
-					float triggerWidth = grdBaseSize.Width;
-					grdBaseSize = e.Graphics.MeasureString(triggerString, griddraw_font);
-					float triggerHeight = grdBaseSize.Height;
+					string valueString = Conversions.ToString(Conversion.Int(Conversions.ToDecimal(dgv[col, row].Value) * 10) / 10);
+					grdBaseSize = e.Graphics.MeasureString(valueString, griddraw_font);
+					float valueWidth = grdBaseSize.Width;
+					grdBaseSize = e.Graphics.MeasureString(valueString, griddraw_font);
+					float valueHeight = grdBaseSize.Height;
 
-					e.Graphics.DrawString(triggerString, griddraw_font, Brushes.Black, (float)(mapLeft + grdColumnHeaderWidth - triggerWidth),
-					(float)(top + (height - triggerHeight) / 2));
+					e.Graphics.DrawString(valueString, griddraw_font, Brushes.Black, (float)(mapLeft + grdColumnHeaderWidth - valueWidth),
+					(float)(top + (height - valueHeight) / 2));
 
 					mapLeft = mapRight;
 					mapRight += grdColumnHeaderWidth;
