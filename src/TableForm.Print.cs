@@ -139,8 +139,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				Point[] gPoint = new Point[4];
 				gPoint[0] = new Point((int)Math.Round(mapLeft), (int)Math.Round(top));
 				gPoint[1] = new Point((int)Math.Round(mapRight), (int)Math.Round(top));
-				gPoint[2] = new Point((int)Math.Round(mapRight), (int)Math.Round((float)(top + height)));
-				gPoint[3] = new Point((int)Math.Round(mapLeft), (int)Math.Round((float)(top + height)));
+				gPoint[2] = new Point((int)Math.Round(mapRight), (int)Math.Round(top + height));
+				gPoint[3] = new Point((int)Math.Round(mapLeft), (int)Math.Round(top + height));
 				//背景色塗潰
 				e.Graphics.FillPolygon(cellBackBrush, gPoint);
 				e.Graphics.DrawPolygon(gridPen, gPoint);
@@ -151,7 +151,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				float rpmWidth = grdBaseSize.Width;
 				grdBaseSize = e.Graphics.MeasureString(rpmString, griddraw_font);
 				float rpmHeight = grdBaseSize.Height;
-				e.Graphics.DrawString(rpmString, griddraw_font, Brushes.Black, mapLeft + (grdColumnHeaderWidth - rpmWidth), (float)(top + (height - rpmHeight) / 2));
+				e.Graphics.DrawString(rpmString, griddraw_font, Brushes.Black, mapLeft + (grdColumnHeaderWidth - rpmWidth), top + (height - rpmHeight) / 2);
 				mapLeft = mapRight;
 				mapRight += grdColumnHeaderWidth;
 			}
@@ -171,8 +171,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				Point[] gPoint = new Point[4];
 				gPoint[0] = new Point((int)Math.Round(mapLeft), (int)Math.Round(top));
 				gPoint[1] = new Point((int)Math.Round(mapRight), (int)Math.Round(top));
-				gPoint[2] = new Point((int)Math.Round(mapRight), (int)Math.Round((float)(top + height)));
-				gPoint[3] = new Point((int)Math.Round(mapLeft), (int)Math.Round((float)(top + height)));
+				gPoint[2] = new Point((int)Math.Round(mapRight), (int)Math.Round(top + height));
+				gPoint[3] = new Point((int)Math.Round(mapLeft), (int)Math.Round(top + height));
 				//背景色塗潰
 				e.Graphics.FillPolygon(headerBackBrush, gPoint);
 				e.Graphics.DrawPolygon(gridPen, gPoint);
@@ -185,8 +185,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				grdBaseSize = e.Graphics.MeasureString(tpsString, griddraw_font);
 				float tpsHeight = grdBaseSize.Height;
 
-				e.Graphics.DrawString(tpsString, griddraw_font, Brushes.Black, (float)(mapLeft + grdRowHeaderWidth - tpsWidth),
-				(float)(top + (height - tpsHeight) / 2));
+				e.Graphics.DrawString(tpsString, griddraw_font, Brushes.Black, mapLeft + grdRowHeaderWidth - tpsWidth,
+				top + (height - tpsHeight) / 2);
 
 				mapLeft = mapRight;
 				mapRight = mapLeft + grdColumnHeaderWidth;
@@ -200,8 +200,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 					Point[] cellBound = new Point[4];
 					cellBound[0] = new Point((int)Math.Round(mapLeft), (int)Math.Round(top));
 					cellBound[1] = new Point((int)Math.Round(mapRight), (int)Math.Round(top));
-					cellBound[2] = new Point((int)Math.Round(mapRight), (int)Math.Round((float)(top + height)));
-					cellBound[3] = new Point((int)Math.Round(mapLeft), (int)Math.Round((float)(top + height)));
+					cellBound[2] = new Point((int)Math.Round(mapRight), (int)Math.Round(top + height));
+					cellBound[3] = new Point((int)Math.Round(mapLeft), (int)Math.Round(top + height));
 
 					//背景色塗潰
 					e.Graphics.FillPolygon(cellBackBrush, cellBound);
@@ -215,8 +215,8 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 					grdBaseSize = e.Graphics.MeasureString(valueString, griddraw_font);
 					float valueHeight = grdBaseSize.Height;
 
-					e.Graphics.DrawString(valueString, griddraw_font, Brushes.Black, (float)(mapLeft + grdColumnHeaderWidth - valueWidth),
-					(float)(top + (height - valueHeight) / 2));
+					e.Graphics.DrawString(valueString, griddraw_font, Brushes.Black, mapLeft + grdColumnHeaderWidth - valueWidth,
+					top + (height - valueHeight) / 2);
 
 					mapLeft = mapRight;
 					mapRight += grdColumnHeaderWidth;
@@ -279,7 +279,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 						case DataGridViewContentAlignment.MiddleCenter:
 						case DataGridViewContentAlignment.BottomCenter:
 						{
-							location.X = (int)Math.Round((float)(cellBounds.Left + (cellBounds.Width - size.Width) / 2f));
+							location.X = (int)Math.Round(cellBounds.Left + (cellBounds.Width - size.Width) / 2f);
 							//中央寄せ
 							break;
 						}
@@ -287,7 +287,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 						case DataGridViewContentAlignment.MiddleRight:
 						case DataGridViewContentAlignment.BottomRight:
 						{
-							location.X = (int)Math.Round((float)(cellBounds.Right - size.Width-2));
+							location.X = (int)Math.Round(cellBounds.Right - size.Width-2);
 							//右寄せ
 							break;
 						}
@@ -314,7 +314,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 						case DataGridViewContentAlignment.BottomCenter:
 						case DataGridViewContentAlignment.BottomRight:
 						{
-							location.Y = (int)Math.Round((float)(cellBounds.Bottom - size.Height));
+							location.Y = (int)Math.Round(cellBounds.Bottom - size.Height);
 							break;
 						}
 					}
