@@ -33,7 +33,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 
 				// フォーカスエリアの行列番号例)999
 				//[0,5][0,6][0,7][0,8][0,9][1,5][1,6][1,7]...[3,9]
-				for (int i = 1; i <= (dgv.SelectedCells.Count - 1); i++)
+				for (int i = 1; i < dgv.SelectedCells.Count; i++)
 				{
 					//行Min値
 					if (dgv.SelectedCells[i].RowIndex < row_min)
@@ -66,9 +66,6 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 			//Height
 			float height;
 
-			//Width
-			float mapWidth;
-
 			//下地余白のWidth
 			SizeF grdBaseSize;
 			float grdColumnHeaderWidth;
@@ -89,7 +86,7 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 				{
 					break;
 				}
-				font_size += -0.1f;
+				font_size -= 0.1f;
 			} while (font_size >= 1f);
 
 			grdBaseSize = e.Graphics.MeasureString("100%", griddraw_font);
@@ -300,7 +297,6 @@ namespace Fireplus_DATA_Editer_GROMJC75_PRO
 						case DataGridViewContentAlignment.TopRight:
 						{
 							//TOP
-							location.Y = location.Y + 0;
 							break;
 						}
 						case DataGridViewContentAlignment.MiddleLeft:
